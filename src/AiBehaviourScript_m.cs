@@ -150,7 +150,7 @@ public class AiBehaviourScript_m : SeaCreatureHandler
 			transform.rotation = Quaternion.Slerp(transform.rotation, lookRotation, Time.deltaTime * _lookSpeed);
 			transform.position = Vector3.Lerp(transform.position, m_walkMovePos, Time.deltaTime * _followSpeed);
 		}
-		else if(enum_FishType == e_TYPES_OF_FISH.SmallFish)
+		else if(enum_FishType == e_TYPES_OF_FISH.Smallfish)
 		{
 			if(transform.childCount == 0)
 			{
@@ -365,6 +365,27 @@ public class AiBehaviourScript_m : SeaCreatureHandler
 			{
 				enum_fishState = eCHARACTER_BEHAVIOUR.Idle;
 			}
+		}
+	}
+	
+	/// <summary>
+	/// Sent by the shark to a school before it destroys the eaten fish: the school goes with its
+	/// last fish.
+	/// </summary>
+	public void CheckIfEmpty()
+	{
+		int _iFishLeft = 0;
+		foreach(Transform t in transform)
+		{
+			if(t.tag == "Fish")
+			{
+				_iFishLeft++;
+			}
+		}
+		
+		if(_iFishLeft <= 1)
+		{
+			Destroy(gameObject);
 		}
 	}
 	

@@ -14,6 +14,8 @@ public class ChildTriggerDetection : MonoBehaviour {
 		// Each detection child sets the shared game state to GamePlay when it starts, so the enter
 		// check below passes until something else changes the state.
 		StaticVariables.mGameState = eGAME_STATE.GamePlay;
+		// Jellyfish stings hurt the shark through its handler.
+		mscript_sharkHandler = SharkHandler.staticscript_sharkHdlr;
 		// Children of a diver skip the fish lookup, so the AI reference stays null. OnTriggerEnter
 		// uses that null to send the event to the diver handler instead.
 		if(transform.parent.gameObject.tag != "ScubaDiver")

@@ -21,6 +21,10 @@ public class MineHandler : MonoBehaviour {
             // Disabled first so further contacts during the two-second delay cause no more damage.
             mcol_mine.enabled = false;
             SharkHandlerTwoD.staticscript_sharkTwoDHdlr.DamageTaken(e_TYPES_OF_FISH.None);
+            if (SoundHanlder.Instance)
+            {
+                SoundHanlder.Instance.PlayBlast();
+            }
             // Expects the explosion effect on the first child; the mesh is hidden only when it is
             // found.
             partEffect_explode = transform.GetChild(0).GetComponent<ParticleSystem>();

@@ -99,6 +99,7 @@ public class PlayerController : MonoBehaviour
 
 		SetBooster ();
 		SetHealth ();
+		SetSpeed ();
 	}
 
 	void OnDisable ()

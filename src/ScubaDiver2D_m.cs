@@ -149,6 +149,15 @@ public class ScubaDiver2D_m : MonoBehaviour
 	{
 		if(myTrigger.tag == "Player")
 		{
+			TriggerDetetct(myTrigger.gameObject);
+		}
+	}
+	
+	void OnTriggerExit(Collider myTrigger)
+	{
+		if(myTrigger.tag == "Player")
+		{
+			TriggerExit();
 		}
 	}
 	

@@ -109,13 +109,13 @@ public class SharkHandler : MonoBehaviour {
 			if (!mb_killCamOn)																		//Kill Cam Check Bool to Assign a kill Cam depending on size of the fish
 			{				
 
-				// The small-fish kill cam fires for a Fish that has no Behaviour_AiFish, and only
+				// The small-fish kill cam fires for a Fish that has no AiBehaviourScript_m, and only
 				// once. mi_smallFishCount is only ever raised, never reset, so the check passes a
 				// single time.
-				if(gmObj.GetComponent<Behaviour_AiFish>() == null && mi_smallFishCount == 0)
+				if(gmObj.GetComponent<AiBehaviourScript_m>() == null && mi_smallFishCount == 0)
 				{
 					mi_smallFishCount ++;
-					mb_killCamOn = true;
+					StartKillCam();
 				}
 			}
 			
@@ -146,7 +146,7 @@ public class SharkHandler : MonoBehaviour {
 		{
 			// CheckFishEatable returns 0 for any type this shark's table lacks, so those creatures
 			// are refused here.
-			if(CheckFishEatable(gmObj.GetComponent<Behaviour_AiFish>().enum_FishType) != 1)			// Chk Bool of Feasibility of eating a particular fish and Do Following of the Condition is not met
+			if(CheckFishEatable(gmObj.GetComponent<AiBehaviourScript_m>().enum_FishType) != 1)			// Chk Bool of Feasibility of eating a particular fish and Do Following of the Condition is not met
 			{
 				Debug.Log("Cant Eat");																// If tried to eat a fish that is Cannot be eat show a message
 			}
@@ -162,19 +162,19 @@ public class SharkHandler : MonoBehaviour {
 				{
 					// Crabs and the lobster never switch on the kill cam. Every other eatable type
 					// does, as long as it is not already on.
-					if(gmObj.GetComponent<Behaviour_AiFish>().enum_FishType !=
+					if(gmObj.GetComponent<AiBehaviourScript_m>().enum_FishType !=
 					   e_TYPES_OF_FISH.Crab_Small
-					   &&gmObj.GetComponent<Behaviour_AiFish>().enum_FishType !=
+					   &&gmObj.GetComponent<AiBehaviourScript_m>().enum_FishType !=
 					   e_TYPES_OF_FISH.Crab_Med
-					   &&gmObj.GetComponent<Behaviour_AiFish>().enum_FishType !=
+					   &&gmObj.GetComponent<AiBehaviourScript_m>().enum_FishType !=
 					   e_TYPES_OF_FISH.Crab_Large
-					   &&gmObj.GetComponent<Behaviour_AiFish>().enum_FishType !=
+					   &&gmObj.GetComponent<AiBehaviourScript_m>().enum_FishType !=
 					   e_TYPES_OF_FISH.Lobster)
 					{
 						
 						
 						
-						mb_killCamOn = true;
+						StartKillCam();
 					}					
 
 				}
@@ -193,7 +193,7 @@ public class SharkHandler : MonoBehaviour {
 		else if (gmObj.tag == "LargeFish")															// If the object that colliders are trig big Fish Do Following
 		{
 			
-			if (CheckFishEatable(gmObj.GetComponent<Behaviour_AiFish>().enum_FishType) != 1)		// Chk Bool of Feasibility of eating a particular fish and Do Following of the Condition is not met
+			if (CheckFishEatable(gmObj.GetComponent<AiBehaviourScript_m>().enum_FishType) != 1)		// Chk Bool of Feasibility of eating a particular fish and Do Following of the Condition is not met
 			{
 				Debug.Log("Cant Eat");															 // If tried to eat a fish that is Cannot be eat show a message
 			}
@@ -211,19 +211,19 @@ public class SharkHandler : MonoBehaviour {
 				
 				if (!mb_killCamOn)																//Kill Cam Check Bool to Assign a kill Cam depending on size of the fish
 				{
-					if(gmObj.GetComponent<Behaviour_AiFish>().enum_FishType !=
+					if(gmObj.GetComponent<AiBehaviourScript_m>().enum_FishType !=
 					   e_TYPES_OF_FISH.Crab_Small
-					   &&gmObj.GetComponent<Behaviour_AiFish>().enum_FishType !=
+					   &&gmObj.GetComponent<AiBehaviourScript_m>().enum_FishType !=
 					   e_TYPES_OF_FISH.Crab_Med
-					   &&gmObj.GetComponent<Behaviour_AiFish>().enum_FishType !=
+					   &&gmObj.GetComponent<AiBehaviourScript_m>().enum_FishType !=
 					   e_TYPES_OF_FISH.Crab_Large
-					   &&gmObj.GetComponent<Behaviour_AiFish>().enum_FishType !=
+					   &&gmObj.GetComponent<AiBehaviourScript_m>().enum_FishType !=
 					   e_TYPES_OF_FISH.Lobster)
 					{
 						
 						
 						
-						mb_killCamOn = true;		
+						StartKillCam();		
 					}
 
 				}
@@ -358,9 +358,9 @@ public class SharkHandler : MonoBehaviour {
 		{
 			// Small fish read their data from a parent, so GetComponentInParent is used here,
 			// while medium and large fish carry the component on the hit object itself.
-			eatenFishType = _hitObj.GetComponentInParent<Behaviour_AiFish> ().enum_FishType;
+			eatenFishType = _hitObj.GetComponentInParent<AiBehaviourScript_m> ().enum_FishType;
 			heathRegainValue.TryGetValue (eatenFishType, out regainHealth);
-			isTratureFish = _hitObj.GetComponentInParent<Behaviour_AiFish> ().isTreasureSpecies;
+			isTratureFish = _hitObj.GetComponentInParent<AiBehaviourScript_m> ().isTreasureSpecies;
 			GameManager.Instance.OnEatingFishes (eatenFishType);
 			// Score is the health value divided by 1.3 and truncated by the int cast. For example,
 			// Smallfish gives 60 / 1.3 = 46.15, which scores 46.
@@ -368,9 +368,9 @@ public class SharkHandler : MonoBehaviour {
 		}
 		else if (_hitObj.tag == "MediumFish" || _hitObj.tag == "LargeFish")
 		{
-			eatenFishType = _hitObj.GetComponent<Behaviour_AiFish> ().enum_FishType;
+			eatenFishType = _hitObj.GetComponent<AiBehaviourScript_m> ().enum_FishType;
 			heathRegainValue.TryGetValue (eatenFishType, out regainHealth);
-			isTratureFish = _hitObj.GetComponent<Behaviour_AiFish> ().isTreasureSpecies;
+			isTratureFish = _hitObj.GetComponent<AiBehaviourScript_m> ().isTreasureSpecies;
 			GameManager.Instance.OnEatingFishes (eatenFishType);
 			GameManager.Instance.OnScoreByEating ((int)(regainHealth/1.3f));
 		}
@@ -424,6 +424,21 @@ public class SharkHandler : MonoBehaviour {
 			KillCamDelay = null;
 
 		
+	}
+
+	/// <summary>
+	/// Raises the kill-cam flag and points the camera rig at mt_killCam; after a short delay the rig
+	/// goes back to the shark and the flag clears.
+	/// </summary>
+	void StartKillCam()
+	{
+		mb_killCamOn = true;
+		if (mscript_camControl != null && mt_killCam != null)
+		{
+			mscript_camControl.target = mt_killCam;
+			StartCoroutine(BackToGameCam(1.5f));
+		}
+		KillCamDelay = StartCoroutine(KillCamDelayCall(1.5f));
 	}
 
 	/// <summary>

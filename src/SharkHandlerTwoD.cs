@@ -86,7 +86,7 @@ using UnityEngine.UI;
             {
                 mi_smallFishCount++;
 
-                mb_killCamOn = true;
+                StartKillCam();
             }
 
             //health Handler
@@ -123,7 +123,7 @@ using UnityEngine.UI;
                     if (_enterTrigObj.GetComponent<AiBehaviourScript_m>().enum_FishType != e_TYPES_OF_FISH.Crab_Med)
                         if (_enterTrigObj.GetComponent<AiBehaviourScript_m>().enum_FishType != e_TYPES_OF_FISH.Crab_Large)
                             if (_enterTrigObj.GetComponent<AiBehaviourScript_m>().enum_FishType != e_TYPES_OF_FISH.Lobster)
-                                mb_killCamOn = true;
+                                StartKillCam();
 
              //health Handler
             HealthRegainHandler(_enterTrigObj);
@@ -147,7 +147,7 @@ using UnityEngine.UI;
                     if (_enterTrigObj.GetComponent<AiBehaviourScript_m>().enum_FishType != e_TYPES_OF_FISH.Crab_Med)
                         if (_enterTrigObj.GetComponent<AiBehaviourScript_m>().enum_FishType != e_TYPES_OF_FISH.Crab_Large)
                             if (_enterTrigObj.GetComponent<AiBehaviourScript_m>().enum_FishType != e_TYPES_OF_FISH.Lobster)
-                                mb_killCamOn = true;
+                                StartKillCam();
 
             //health Handler
             HealthRegainHandler(_enterTrigObj);
@@ -195,9 +195,7 @@ using UnityEngine.UI;
             return;
         }
 
-        // This compares the layer index with the mask's bit value, so it matches only when both
-        // are the same number. For example, layer 0 matches only a mask value of 0.
-        if (_enterCol_.gameObject.layer == _layer.value)
+        if (((1 << _enterCol_.gameObject.layer) & _layer.value) != 0)
         {
             particle_dustImpact.Play();
         }
@@ -313,6 +311,21 @@ using UnityEngine.UI;
         mb_killCamOn = false;
 
         KillCamDelay = null;
+    }
+
+    /// <summary>
+    /// Raises the kill cam flag and points the camera rig at mt_killCam; after a short delay the rig
+    /// goes back to the shark and the flag clears.
+    /// </summary>
+    void StartKillCam()
+    {
+        mb_killCamOn = true;
+        if (mscript_camControl != null && mt_killCam != null)
+        {
+            mscript_camControl.target = mt_killCam;
+            StartCoroutine(BackToGameCam(1.5f));
+        }
+        KillCamDelay = StartCoroutine(KillCamDelayCall(1.5f));
     }
 
 
