@@ -373,7 +373,13 @@ public class MyAdsManager : MonoBehaviour {
 
 	public void UpdateInGameCoinText()
 	{
-		
+		// Only the page of the loaded scene is alive; the other reference tests false.
+		if (LevelSelectionHandler.Instance) {
+			LevelSelectionHandler.Instance.setTextPartInLevelSelectionPage ();
+		}
+		if (UIHandler.Instance) {
+			UIHandler.Instance.SetCoinText ();
+		}
 	}
 
 	public void CheckInAppBtns()
