@@ -48,6 +48,18 @@ namespace UnityEngine {
 				Wake(comps[i]);
 		}
 
+		// Stand-in only: the first scene object of that name, active or not (GameObject.Find sees active ones only).
+		public static GameObject Find (string name) {
+			foreach (GameObject g in objects) {
+				Transform top = g.transform;
+				while (!(top.mParent is null))
+					top = top.mParent;
+				if (g.name == name && !g.destroyed && !top.go.asset)
+					return g;
+			}
+			return null;
+		}
+
 		// A GameObject that is an asset: outside the scene, only copied into it by Instantiate.
 		public static GameObject Prefab (string name) => new GameObject(name) { asset = true };
 
@@ -63,6 +75,9 @@ namespace UnityEngine {
 				Each("FixedUpdate");
 				Physics.Step();
 				Each("Update");
+				for (int i = 0; i < comps.Count; i++)
+					if (comps[i] is Animator a && a.enabled && !a.destroyed && a.go.activeInHierarchy)
+						a.Tick();
 				RunTimers();
 				RunRoutines();
 				Each("LateUpdate");

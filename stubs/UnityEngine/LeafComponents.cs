@@ -22,6 +22,25 @@ namespace UnityEngine {
 		public void SetLayerWeight (int layerIndex, float weight) { mLayerWeights[layerIndex] = weight; }
 		// The base layer weighs 1, the others 0, until set.
 		public float GetLayerWeight (int layerIndex) => mLayerWeights.TryGetValue(layerIndex, out float w) ? w : layerIndex == 0 ? 1f : 0f;
+
+		// Stand-in only: an animation event as an editor puts it on a clip. While the bool parameter is
+		// true, the clip loops and sends the function to the animator's object every `every` seconds.
+		class AnimEvent { public string param, function; public float every, time; }
+		List<AnimEvent> mEvents = new List<AnimEvent>();
+
+		public void AddEvent (string boolName, string function, float every) {
+			mEvents.Add(new AnimEvent { param = boolName, function = function, every = every });
+		}
+
+		internal void Tick () {
+			foreach (AnimEvent e in mEvents) {
+				e.time = mBools.TryGetValue(e.param, out bool on) && on ? e.time + Time.deltaTime : 0f;
+				if (e.time >= e.every - 0.001f) {
+					e.time = 0f;
+					gameObject.SendMessage(e.function);
+				}
+			}
+		}
 	}
 
 	// Legacy animation: keeps a state per clip name and the name of the last clip asked for.
