@@ -27,8 +27,9 @@ public class UIHandler : MonoBehaviour {
 	public PopUpEffects mPopUp_Rate;
 	public PopUpEffectsShare mPopUp_Share;
 
-	// The level's full timer; 0 means the level has no timer.
-	float mf_LevelTime;
+	// Seconds left on the level's timer; StaticVariables._fTimerForLevels keeps the full time, 0 when
+	// the level has none.
+	float mf_TimeLeft;
 	eGAME_STATE mStateBeforeShop;
 	Coroutine mCoroutine_FailPopUp;
 	bool mb_RewardDoubled;
@@ -51,8 +52,8 @@ public class UIHandler : MonoBehaviour {
 		SetMissionText ();
 		_SliderHealth.value = 1;
 		_SliderBooster.value = 1;
-		mf_LevelTime = StaticVariables._fTimerForLevels;
-		mTxt_Timer.gameObject.SetActive (mf_LevelTime > 0);
+		mf_TimeLeft = StaticVariables._fTimerForLevels;
+		mTxt_Timer.gameObject.SetActive (mf_TimeLeft > 0);
 		ShowTimer ();
 		StaticVariables.mGameState = eGAME_STATE.GamePlay;
 	}
@@ -66,12 +67,12 @@ public class UIHandler : MonoBehaviour {
 	}
 
 	void Update () {
-		if (StaticVariables.mGameState != eGAME_STATE.GamePlay || mf_LevelTime <= 0)
+		if (StaticVariables.mGameState != eGAME_STATE.GamePlay || StaticVariables._fTimerForLevels <= 0)
 			return;
 
-		StaticVariables._fTimerForLevels -= Time.deltaTime;
-		if (StaticVariables._fTimerForLevels <= 0) {
-			StaticVariables._fTimerForLevels = 0;
+		mf_TimeLeft -= Time.deltaTime;
+		if (mf_TimeLeft <= 0) {
+			mf_TimeLeft = 0;
 			StaticVariables.mGameState = eGAME_STATE.None;
 			// Only a survival level with its other targets met survives the end of the clock.
 			if (StaticVariables._bIsSurvivalBasedGame && LevelManager.Instance.CheckLevelCompletedInSurvivalMode ())
@@ -83,20 +84,26 @@ public class UIHandler : MonoBehaviour {
 	}
 
 	void ShowTimer () {
-		int _iSecs = (int)StaticVariables._fTimerForLevels;
+		int _iSecs = (int)mf_TimeLeft;
 		mTxt_Timer.text = (_iSecs / 60) + ":" + (_iSecs % 60).ToString ("00");
 	}
 
 	public void UpdateHealthBar (float _fPercent) {
 		_SliderHealth.value = _fPercent / 100f;
 
-		// The state check makes the death happen once; the controller then raises the failed pop-up.
-		if (_fPercent <= 0 && StaticVariables.mGameState == eGAME_STATE.GamePlay) {
-			StaticVariables.mGameState = eGAME_STATE.None;
-			if (IsPlayerControllerDriving ())
+		// Both controllers report here, but only the one that drives the level dies at 0 health. The
+		// state check makes the death happen once; the controller then raises the failed pop-up.
+		if (_fPercent > 0 || StaticVariables.mGameState != eGAME_STATE.GamePlay)
+			return;
+		if (IsPlayerControllerDriving ()) {
+			if (PlayerController.Instance.f_PlayerHealth <= 0) {
+				StaticVariables.mGameState = eGAME_STATE.None;
 				PlayerController.Instance.OnDeath ();
-			else
-				SharkSideScrollerControls.staticscript_sharkSideScroller.OnDeath ();
+			}
+		}
+		else if (SharkSideScrollerControls.staticscript_sharkSideScroller.f_PlayerHealth <= 0) {
+			StaticVariables.mGameState = eGAME_STATE.None;
+			SharkSideScrollerControls.staticscript_sharkSideScroller.OnDeath ();
 		}
 	}
 
@@ -251,7 +258,7 @@ public class UIHandler : MonoBehaviour {
 	/// </summary>
 	void ResumeGame () {
 		CloseFailPopUp ();
-		StaticVariables._fTimerForLevels = mf_LevelTime;
+		mf_TimeLeft = StaticVariables._fTimerForLevels;
 		ShowTimer ();
 		StaticVariables.mPlayerState = ePLAYERSTATE.Swim;
 
