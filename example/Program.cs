@@ -7,7 +7,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
-static class Program {
+public static class Program {
 
 	static readonly string[] Usage = { "scene <Name>", "frames <N>", "click <Object> <Component>.<Method> [arg]", "touch <Object> <x> <y>",
 		"release <Object>", "move <Object> <x> <y> <z>", "show <Object> [<Component>.<member>]", "prefs <key>" };
@@ -20,19 +20,23 @@ static class Program {
 		if (args.Length > 1 && args [1] == "Android")
 			Application.platform = RuntimePlatform.Android;
 		Load (args [0]);
-		for (string line; (line = Console.ReadLine ()) != null;) {
-			string[] w = line.Split ((char[])null, StringSplitOptions.RemoveEmptyEntries);
-			string usage = w.Length > 0 ? Usage.FirstOrDefault (u => u.StartsWith (w [0] + " ")) : null;
-			try {
-				if (usage == null && w.Length > 0)
-					Console.WriteLine ("Unknown command " + w [0] + "; the commands are " + string.Join (", ", Usage.Select (u => u.Split (' ') [0])) + ".");
-				else if (usage != null)
-					Run (w);
-			} catch (TargetInvocationException e) {
-				Console.WriteLine ("Error: " + e.InnerException.GetType ().Name + ": " + e.InnerException.Message);
-			} catch (Exception) {
-				Console.WriteLine ("Usage: " + usage);
-			}
+		for (string line; (line = Console.ReadLine ()) != null;)
+			Execute (line);
+	}
+
+	// One typed line, as a player types it.
+	public static void Execute (string line) {
+		string[] w = line.Split ((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		string usage = w.Length > 0 ? Usage.FirstOrDefault (u => u.StartsWith (w [0] + " ")) : null;
+		try {
+			if (usage == null && w.Length > 0)
+				Console.WriteLine ("Unknown command " + w [0] + "; the commands are " + string.Join (", ", Usage.Select (u => u.Split (' ') [0])) + ".");
+			else if (usage != null)
+				Run (w);
+		} catch (TargetInvocationException e) {
+			Console.WriteLine ("Error: " + e.InnerException.GetType ().Name + ": " + e.InnerException.Message);
+		} catch (Exception) {
+			Console.WriteLine ("Usage: " + usage);
 		}
 	}
 
