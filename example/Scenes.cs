@@ -237,7 +237,9 @@ public static class Scenes {
 		return root;
 	}
 
-	static void Wire (SharkHandler h, SharkAnimationController anim, PlayerController player, ParticleSystem dust, Rig rig) {
+	// The two handlers are twins with the same inspector fields.
+	static void Wire (MonoBehaviour handler, SharkAnimationController anim, PlayerController player, ParticleSystem dust, Rig rig) {
+		dynamic h = handler;
 		h.mscript_animControl = anim;
 		h.mscript_camControl = rig.cam;
 		h.prefab_blood = rig.blood;
@@ -245,18 +247,7 @@ public static class Scenes {
 		h.mscript_Controls = player;
 		h.mImg_bloodScreen = rig.bloodScreen;
 		h.particle_dustImpact = dust;
-		h._layer = 1 << 8;
-	}
-
-	static void Wire (SharkHandlerTwoD h, SharkAnimationController anim, PlayerController player, ParticleSystem dust, Rig rig) {
-		h.mscript_animControl = anim;
-		h.mscript_camControl = rig.cam;
-		h.prefab_blood = rig.blood;
-		h.mt_killCam = rig.killCam;
-		h.mscript_Controls = player;
-		h.mImg_bloodScreen = rig.bloodScreen;
-		h.particle_dustImpact = dust;
-		h._layer = 1 << 8;
+		h._layer = (LayerMask)(1 << 8);
 	}
 
 	// Twenty levels, the seven kinds in turn, each with a small target, the objects its map marks and a
