@@ -9,7 +9,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test starts as a new player does: nothing saved, the statics at their first values, the desktop
-// platform, billing unpaid; it loads a scene and types the host's commands. What the game and the host
+// platform, sound on, billing unpaid; it loads a scene and types the host's commands. What the game and the host
 // print is kept in Log.
 public abstract class Play : IDisposable {
 	// StaticVariables as the game starts, taken before any test runs the game.
@@ -24,6 +24,7 @@ public abstract class Play : IDisposable {
 			field.SetValue (null, value);
 		BtnAct_AdsRelated.answerPaid = false;
 		Application.platform = RuntimePlatform.LinuxPlayer;
+		AudioListener.volume = 1;
 		UnityEngine.Random.InitState (1);
 		Console.SetOut (mLog);
 	}
