@@ -1,0 +1,284 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Jobs 13 to 24 of JOBS.md: a level played as a player plays it, through the example's scenes.
+// Every level starts the shark at (0, 0, 0); README "Start" says where the creatures are.
+public class LevelJobTests : Play {
+
+	// The shark and level as the selection page leaves them, then the level scene.
+	static void Level (int shark, int level, string scene = "GamePlay") {
+		StaticVariables._iCurrentShark = shark;
+		StaticVariables._iCurrentLevel = level;
+		Type ("scene " + scene);
+	}
+
+	static float Health => Get<SharkSideScrollerControls> ("Shark_1").f_PlayerHealth;
+
+	static float Health3D => Get<PlayerController> ("Shark_1").f_PlayerHealth;
+
+	static string Mission => Get<Text> ("Mission").text;
+
+	static bool Shown (string name) => Find (name).activeSelf;
+
+	[Fact]
+	public void Job13_LevelStartsTheChosenSharkAtItsStartWithItsTargets () {
+		StaticVariables._iCurrentShark = 3;
+		StaticVariables._iCurrentLevel = 8;		// survive 20 s and eat a small fish
+		// The level as its designer set it: the start elsewhere, a drain of 3.
+		Host.LoadScene ("GamePlay", () => {
+			Scenes.GamePlay ();
+			LevelTargets level = Find ("Level_8").GetComponent<LevelData> ()._LevelTargets;
+			level._startPos.transform.position = new Vector3 (5f, 3f, 0f);
+			level._iHealthDecreaseValue = 3;
+		});
+		Type ("frames 1");
+
+		Assert.Equal (new[] { false, false, true, false, false }, Enumerable.Range (1, 5).Select (i => Shown ("Shark_" + i)));
+		Assert.Equal (new Vector3 (5f, 3f, 0f), Find ("Shark_3").transform.position);
+		Assert.True (Find ("Shark_3").transform.forward.x > 0.5f);
+		Assert.Equal ("* Have 1 Small Fishes to Satisfy your Hunger.\n* Survive for 20 Secs.\n", Mission);
+		Assert.True (StaticVariables._bIsSurvivalBasedGame);
+		Assert.True (Shown ("Timer"));
+		Assert.Equal ("0:19", Get<Text> ("Timer").text);
+		Assert.Equal (new[] { Find ("School_1") }, MapHandler.Instance.mList_targetObjects);
+		Type ("frames 50");
+		Assert.Equal (100f - 0.5f * 3 * 0.02f * 51, Get<SharkSideScrollerControls> ("Shark_3").f_PlayerHealth, 3);
+	}
+
+	[Fact]
+	public void Job14_JoystickSteersTheSharkTheCameraFollowsAndTheBoosterSpeedsItUp () {
+		Level (1, 5);
+		Transform shark = Find ("Shark_1").transform, cam = Find ("MainCamera").transform;
+		Type ("touch Joystick 200 100", "frames 100");
+		float x = shark.position.x;
+		Assert.InRange (x, 2.5f, 3.5f);
+		Assert.InRange (cam.position.x, x - 0.3f, x);
+		Assert.Equal (-10f, cam.position.z, 3);
+
+		Type ("click Shark_1 SharkSideScrollerControls.BoosterState 2", "frames 100");
+		Assert.InRange (shark.position.x - x, 1.8f * x, 2.2f * x);
+		Assert.Equal (2f, Get<SharkSideScrollerControls> ("Shark_1").mf_camSpeed);
+
+		float y = shark.position.y;
+		Type ("click Shark_1 SharkSideScrollerControls.BoosterState 1", "touch Joystick 100 200", "frames 100");
+		Assert.True (shark.position.y - y > 2f);
+		Assert.InRange (cam.position.y, shark.position.y - 0.3f, shark.position.y);
+	}
+
+	[Fact]
+	public void Job15_ButtonsSwimTurnAndBoostThe3DShark () {
+		Level (1, 5, "Swim3D");
+		Transform shark = Find ("Shark_1").transform;
+		PlayerController player = Get<PlayerController> ("Shark_1");
+		Animator anim = Get<Animator> ("Shark_1");
+		Type ("move Shark_1 0 0 50", "click Shark_1 PlayerController.SwimAheadCheck", "frames 100");
+		Assert.True (shark.position.x > 2f);
+		Assert.Equal (player._fMoveValue / 2, anim.GetFloat ("SwimSpeed"), 2);
+
+		Type ("click Shark_1 PlayerController.OnBoosterButtonClick", "frames 50");
+		Assert.Equal (90f, player.f_boosterValue, 2);
+		Assert.Equal (0.9f, Get<Slider> ("BoosterBar").value, 3);
+		Assert.Equal (player._fMoveValue, anim.GetFloat ("SwimSpeed"), 2);
+
+		Type ("click Shark_1 PlayerController.OnBoosterButtonRelease", "click Shark_1 PlayerController.OnLeftBtnClick", "frames 50");
+		Assert.InRange (shark.eulerAngles.y, 20f, 80f);
+		Type ("click Shark_1 PlayerController.OnLeftBtnRelease", "click Shark_1 PlayerController.OnUpBtnClick", "frames 100");
+		Assert.Equal (290f, shark.eulerAngles.x, 1);
+		Assert.Equal (0f, Mathf.DeltaAngle (0f, shark.eulerAngles.z), 1);
+
+		Type ("click Shark_1 PlayerController.SwimAheadCheck");
+		Assert.False (player.b_isPlayerForwardEnabled);
+		Assert.True (Find ("Character").transform.position.z > 1f);
+	}
+
+	[Fact]
+	public void Job16_SharkEatsWhatItsTableAllowsScoresAndFindsTheGoldenFish () {
+		Level (1, 6);		// eat a golden fish
+		Get<SharkSideScrollerControls> ("Shark_1").f_PlayerHealth = 50f;
+		Type ("move Shark_1 0 -12 0", "frames 1");
+		Assert.Null (Find ("SmallCrabHolder"));
+		Assert.Equal (50f + 80 * 0.02f - 0.01f, Health, 3);
+		Assert.Equal (61, StaticVariables._iRewardsByEatting);
+		Type ("move Shark_1 12 -12 0", "frames 1");
+		Assert.NotNull (Find ("MedCrab"));
+		Assert.Contains ("Cant Eat", Log);
+
+		float health = Health;
+		Type ("move Shark_1 6 0 0", "frames 1");
+		Assert.Equal (health + 60 * 0.02f - 0.01f, Health, 3);
+		Assert.Equal ("KillCam", Get<AutoCam> ("CamRig").target.name);
+		Type ("move Shark_1 8 0 0", "frames 1", "move Shark_1 10 0 0", "frames 1");
+		Assert.Null (Find ("School_1"));
+		Assert.Equal (61 + 3 * 46, StaticVariables._iRewardsByEatting);
+		Assert.False (Shown ("LevelComplete"));
+		Type ("frames 75");
+		Assert.Equal ("Shark_1", Get<AutoCam> ("CamRig").target.name);
+
+		Type ("move Shark_1 16 0 0", "frames 1");
+		Assert.True (Shown ("LevelComplete"));
+	}
+
+	[Fact]
+	public void Job17_CreaturesBiteStingInkSwellAndHurtWhileTouching () {
+		Level (1, 5);
+		float health = Health;
+		Type ("move Shark_1 -14 0 0", "frames 61");
+		Assert.Equal (health - 100 * 1.5f * 0.02f - 0.61f, Health, 2);	// a mackerel's bite, then it flees
+		Assert.True (Get<AiBehaviourScript_m> ("Mackerel").mb_TurnAwayFromPlayer);
+
+		health = Health;
+		Type ("move Shark_1 12 -12 0", "frames 60");
+		Assert.Equal (health - 3 * 140 * 0.02f - 0.6f, Health, 2);		// a crab each half second
+		health = Health;
+		Type ("move Shark_1 30 -30 0", "frames 60");
+		Assert.Equal (health - 0.6f, Health, 2);
+
+		Type ("move Shark_1 -27 0 0", "frames 111");
+		Assert.Equal (0.85f, Get<Image> ("Blind").color.a, 3);
+		Type ("frames 250");
+		Assert.Equal (0f, Get<Image> ("Blind").color.a, 3);
+
+		Type ("move Shark_1 -39 0 0", "frames 30");
+		Assert.Equal (2f, Find ("BlowFish").transform.localScale.x, 2);
+		float smallest = 2f;		// it shrinks when it calms down, and swells again on meeting the shark
+		for (int i = 0; i < 40; i++) {
+			Type ("frames 10");
+			smallest = Mathf.Min (smallest, Find ("BlowFish").transform.localScale.x);
+		}
+		Assert.Equal (1f, smallest, 2);
+
+		Level (1, 5, "Swim3D");
+		health = Health3D;
+		Type ("move Shark_1 -50 0 0", "frames 1");
+		Assert.Equal (health - 150 * 0.02f - 0.01f, Health3D, 3);		// a jellyfish's sting
+	}
+
+	[Fact]
+	public void Job18_DiversShootTheShark () {
+		Level (1, 5);
+		float health = Health;
+		Type ("move Shark_1 -56 0 0", "frames 61");
+		// One shot a second; ScubaDiver2D_m.ShootingFunction takes a diver's damage twice a shot.
+		Assert.Equal (health - 2 * 200 * 5 * 0.02f - 0.61f, Health, 2);
+
+		Level (1, 5, "Swim3D");
+		health = Health3D;
+		Type ("move Shark_1 -56 0 0", "frames 60");
+		Assert.NotNull (Find ("Spear(Clone)"));
+		Assert.Equal (health - 0.6f, Health3D, 2);
+		Type ("frames 20");
+		Assert.Null (Find ("Spear(Clone)"));
+		Assert.Equal (health - 200 * 5 * 0.02f - 0.8f, Health3D, 2);
+	}
+
+	[Fact]
+	public void Job19_MineExplodesOnTheSharkHurtsItAndGoes () {
+		Level (1, 5);
+		float health = Health;
+		Type ("move Shark_1 0 12 0", "frames 1");
+		Assert.Equal (health - 2500 * 0.02f - 0.01f, Health, 3);
+		Assert.Contains ("Sound: Blast", Log);
+		Assert.False (Get<MeshRenderer> ("Mine_1").enabled);
+		Type ("frames 100");
+		Assert.Null (Find ("Mine_1"));
+	}
+
+	[Fact]
+	public void Job20_TreasureBoxesCountOnTheirLevels () {
+		Level (1, 2);		// find the coin box
+		string mission = Mission;
+		Type ("move Shark_1 -24 -12 0", "frames 1");
+		Assert.Equal (mission, Mission);
+		Assert.False (Shown ("LevelComplete"));
+		Type ("move Shark_1 -12 -12 0", "frames 1");
+		Assert.Null (Find ("CoinBox"));
+		Assert.True (Shown ("LevelComplete"));
+
+		Level (1, 3);		// find the diamond box
+		Type ("move Shark_1 -24 -12 0", "frames 1");
+		Assert.True (Shown ("LevelComplete"));
+	}
+
+	[Fact]
+	public void Job21_LevelCompletePaysTheRewardUnlocksTheNextLevelAndDoublesOnce () {
+		Level (1, 2);		// find the coin box
+		Type ("move Shark_1 6 0 0", "frames 1", "move Shark_1 -12 -12 0", "frames 1");
+		Assert.True (Shown ("LevelComplete"));
+		Assert.Equal (eGAME_STATE.None, StaticVariables.mGameState);
+		Assert.Contains ("Sound: LevelWin", Log);
+		Assert.Equal (3, PlayerPrefs.GetInt (StaticVariables._sUnlockedLevelsInWorld + 1));
+		Assert.Equal (46, Coins);		// a small fish's score
+		Assert.Equal ("46", Get<Text> ("Reward").text);
+		Assert.Contains ("Play Games: score 46 pushed to the leaderboard", Log);
+		Assert.Contains ("Achievement: unlock check", Log);
+		Type ("click UI UIHandler.OnButtonClick DoubleReward", "click UI UIHandler.OnButtonClick DoubleReward");
+		Assert.Equal (92, Coins);
+	}
+
+	[Fact]
+	public void Job22_HealthAtZeroFailsTheLevelAndSkipCosts5000 () {
+		PlayerPrefs.SetInt (StaticVariables._sTotalCoins, 5000);
+		Level (1, 5);
+		Type ("move Shark_1 0 12 0", "frames 1", "move Shark_1 12 12 0", "frames 3");
+		Assert.Equal (0f, Health);
+		Assert.True (Shown ("LevelFailed"));
+		Assert.Contains ("Sound: LevelFail", Log);
+		Type ("click UI UIHandler.OnButtonClick Skip", "frames 30");
+		Assert.Equal (0, Coins);
+		Assert.False (Shown ("LevelFailed"));
+		Assert.True (Shown ("LevelComplete"));
+		Assert.Equal (6, PlayerPrefs.GetInt (StaticVariables._sUnlockedLevelsInWorld + 1));
+	}
+
+	[Fact]
+	public void Job22_SurvivalLevelOutOfTimeFailsUntilItsFishIsEatenAndExtraTimeCosts2000 () {
+		PlayerPrefs.SetInt (StaticVariables._sTotalCoins, 2000);
+		Level (1, 8);		// survive 20 s and eat a small fish
+		Type ("frames 1000");
+		Assert.True (Shown ("LevelFailed"));
+		Type ("click UI UIHandler.OnButtonClick ExtraTime", "frames 30");
+		Assert.Equal (0, Coins);
+		Assert.Equal (100f - 30 * 0.01f, Health, 2);
+		Assert.False (Shown ("LevelFailed"));
+		Assert.Equal (eGAME_STATE.GamePlay, StaticVariables.mGameState);
+		Assert.Equal ("0:19", Get<Text> ("Timer").text);
+		Type ("move Shark_1 6 0 0", "frames 1000");
+		Assert.True (Shown ("LevelComplete"));
+		Assert.False (Shown ("LevelFailed"));
+	}
+
+	[Fact]
+	public void Job23_LevelOpensTheShopAndMoreGames () {
+		Level (1, 5);
+		Type ("click UI UIHandler.OnButtonClick Shop", "frames 60");
+		Assert.True (Shown ("Shop"));
+		Assert.Equal (eGAME_STATE.Store, StaticVariables.mGameState);
+		Type ("click UI UIHandler.OnButtonClick Back", "frames 30");
+		Assert.False (Shown ("Shop"));
+		Assert.Equal (eGAME_STATE.GamePlay, StaticVariables.mGameState);
+		Type ("click UI UIHandler.OnButtonClick More");
+		Assert.Contains ("Ads: more games", Log);
+	}
+
+	[Fact]
+	public void Job24_RateAndSharePopUpsAtTheAdServiceLevels () {
+		Level (1, 1);		// a rate level: survive 20 s
+		Type ("frames 1000", "frames 110");
+		Assert.True (Shown ("RatePopUp"));
+		Assert.False (Shown ("SharePopUp"));
+		Type ("click UI UIHandler.OnButtonClick Rate", "frames 30");
+		Assert.Contains ("Ads: rate dialog", Log);
+		Assert.False (Shown ("RatePopUp"));
+
+		StaticVariables._iContentToShare = 3;
+		Level (1, 2);		// a share level: find the coin box
+		Type ("move Shark_1 -12 -12 0", "frames 110");
+		Assert.False (Shown ("RatePopUp"));
+		Assert.True (Shown ("SharePopUp"));
+		Assert.Equal (StaticVariables._ContentToShare [3], Get<Text> ("ShareText").text);
+		Type ("click UI UIHandler.OnButtonClick Close", "frames 30");
+		Assert.False (Shown ("SharePopUp"));
+	}
+}
