@@ -56,12 +56,13 @@ public class LevelSelectionHandler : MonoBehaviour {
 		if (StaticVariables.mMenuState != eMENU_STATE.SharkSelection)
 			return;
 
-		// "World1", "World2" choose a world; a level's number chooses that level.
+		// "World1", "World2" choose a world and its first level; a level's number chooses that level.
 		int _iNum;
 		if (_btnName.StartsWith ("World") && int.TryParse (_btnName.Substring (5), out _iNum)) {
 			if (_iNum > PlayerPrefs.GetInt (StaticVariables._sUnlockedWorld, 1))
 				return;
 			StaticVariables._iCurrentWorld = _iNum;
+			StaticVariables._iCurrentLevel = 1;
 			SetLevelLocks ();
 		}
 		else if (int.TryParse (_btnName, out _iNum)) {

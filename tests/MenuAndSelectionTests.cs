@@ -199,7 +199,9 @@ public class MenuAndSelectionTests : Play {
 		Type ("click LevelSelection LevelSelectionHandler.EnableShop", "frames 30", "click Shop ShopPageHandler.OnShopButtonClick 8", "frames 30");
 		Assert.False (Active ("Lock_20"));
 		Assert.False (Active ("Shop"));
-		Type ("click LevelSelection LevelSelectionHandler.OnButtonClick World2", "click LevelSelection LevelSelectionHandler.OnButtonClick 20");
+		Type ("click LevelSelection LevelSelectionHandler.OnButtonClick World2");
+		Assert.Equal (1, StaticVariables._iCurrentLevel);		// the new world's first level
+		Type ("click LevelSelection LevelSelectionHandler.OnButtonClick 20");
 		Assert.Equal (2, StaticVariables._iCurrentWorld);
 		Assert.Equal (20, StaticVariables._iCurrentLevel);
 	}
