@@ -28,13 +28,14 @@ public class GameManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The score also adds to the level's reward.
+	/// The score also adds to the level's reward, also for the eat that has just completed the level
+	/// (it is reported before it is scored).
 	/// </summary>
 	public void OnScoreByEating (int _iScore) {
-		if (IsLevelRunning ()) {
+		if (IsLevelRunning () || UIHandler.Instance.mb_RewardPending)
 			StaticVariables._iRewardsByEatting += _iScore;
+		if (IsLevelRunning ())
 			LevelManager.Instance.OnEatIncreaseScore (_iScore);
-		}
 	}
 
 	public void OnScubaDiversDead () {

@@ -33,6 +33,12 @@ public class UIHandler : MonoBehaviour {
 	eGAME_STATE mStateBeforeShop;
 	Coroutine mCoroutine_FailPopUp;
 	bool mb_RewardDoubled;
+	bool mb_ShopOpen;
+	/// <summary>
+	/// From level complete to the frame's end, when the reward is paid: GameManager still scores the
+	/// completing eat.
+	/// </summary>
+	public bool mb_RewardPending;
 
 	void Awake () {
 		Instance = this;
@@ -131,9 +137,6 @@ public class UIHandler : MonoBehaviour {
 		SoundHanlder.Instance.PlayLevelWin ();
 		UnlockNextLevel ();
 
-		int _iReward = StaticVariables._iRewardsByEatting;
-		MyAdsManager.myScript.Add_Coins (_iReward);
-		mTxt_Reward.text = string.Empty + _iReward;
 		mPopUp_LevelComplete.gameObject.SetActive (true);
 		StartCoroutine (mPopUp_LevelComplete.OnEntryAnimation (eGAME_STATE.None));
 
@@ -141,6 +144,20 @@ public class UIHandler : MonoBehaviour {
 		MyAdsManager.myScript.LevelCompAd (_iLevel);
 		MyAdsManager.myScript.CheckRate (_iLevel, 2f);
 		MyAdsManager.myScript.CheckShare (_iLevel, 2f);
+		mb_RewardPending = true;
+	}
+
+	/// <summary>
+	/// The eat that completes the level is reported before it is scored, so the reward is paid at
+	/// the end of the frame, once that score has been added.
+	/// </summary>
+	void LateUpdate () {
+		if (!mb_RewardPending)
+			return;
+		mb_RewardPending = false;
+		int _iReward = StaticVariables._iRewardsByEatting;
+		MyAdsManager.myScript.Add_Coins (_iReward);
+		mTxt_Reward.text = string.Empty + _iReward;
 		MyAdsManager.myScript.Push_LB (_iReward);
 		MyAdsManager.myScript.CheckAch_Unlock ();
 	}
@@ -183,6 +200,7 @@ public class UIHandler : MonoBehaviour {
 			if (StaticVariables.mGameState != eGAME_STATE.Store)
 				return;
 			StartCoroutine (mPopUp_Shop.OnExitAnimation ());
+			mb_ShopOpen = false;
 			StaticVariables.mGameState = mStateBeforeShop;
 			break;
 		case "More":
@@ -231,6 +249,7 @@ public class UIHandler : MonoBehaviour {
 		if (StaticVariables.mGameState == eGAME_STATE.Store || mPopUp_Shop.gameObject.activeSelf)
 			return;
 		mStateBeforeShop = StaticVariables.mGameState;
+		mb_ShopOpen = true;
 		StaticVariables.mGameState = eGAME_STATE.None;
 		SoundHanlder.Instance.PlayPopUP ();
 		mPopUp_Shop.gameObject.SetActive (true);
@@ -284,18 +303,28 @@ public class UIHandler : MonoBehaviour {
 			return;
 		mb_RewardDoubled = true;
 		MyAdsManager.myScript.Add_Coins (StaticVariables._iRewardsByEatting);
+		mTxt_Reward.text = string.Empty + StaticVariables._iRewardsByEatting * 2;
 	}
 
 	public void ShowRate () {
 		SoundHanlder.Instance.PlayPopUP ();
 		mPopUp_Rate.gameObject.SetActive (true);
-		StartCoroutine (mPopUp_Rate.OnEntryAnimation (eGAME_STATE.None));
+		StartCoroutine (mPopUp_Rate.OnEntryAnimation (StateAfterPrompt ()));
 	}
 
+	/// <summary>
+	/// Each share prompt shows the next of the facts.
+	/// </summary>
 	public void ShowContentShare () {
 		mTxt_ShareContent.text = StaticVariables._ContentToShare [StaticVariables._iContentToShare];
+		StaticVariables._iContentToShare = (StaticVariables._iContentToShare + 1) % StaticVariables._ContentToShare.Length;
 		SoundHanlder.Instance.PlayPopUP ();
 		mPopUp_Share.gameObject.SetActive (true);
-		StartCoroutine (mPopUp_Share.OnEntryAnimation (eGAME_STATE.None));
+		StartCoroutine (mPopUp_Share.OnEntryAnimation (StateAfterPrompt ()));
+	}
+
+	// A prompt over the shop leaves the shop's state, so "Back" still closes it.
+	eGAME_STATE StateAfterPrompt () {
+		return mb_ShopOpen ? eGAME_STATE.Store : eGAME_STATE.None;
 	}
 }

@@ -118,6 +118,7 @@ public class LevelJobTests : Play {
 
 		Type ("move Shark_1 16 0 0", "frames 1");
 		Assert.True (Shown ("LevelComplete"));
+		Assert.Equal (61 + 4 * 46, Coins);		// the golden fish that completes the level pays too
 	}
 
 	[Fact]
@@ -215,6 +216,7 @@ public class LevelJobTests : Play {
 		Assert.Contains ("Achievement: unlock check", Log);
 		Type ("click UI UIHandler.OnButtonClick DoubleReward", "click UI UIHandler.OnButtonClick DoubleReward");
 		Assert.Equal (92, Coins);
+		Assert.Equal ("92", Get<Text> ("Reward").text);
 	}
 
 	[Fact]
@@ -264,21 +266,28 @@ public class LevelJobTests : Play {
 
 	[Fact]
 	public void Job24_RateAndSharePopUpsAtTheAdServiceLevels () {
-		Level (1, 1);		// a rate level: survive 20 s
-		Type ("frames 1000", "frames 110");
+		Level (1, 1);		// a rate level: survive 20 s; a shop opened on the win still closes under the prompt
+		Type ("frames 1001", "click UI UIHandler.OnButtonClick Shop", "frames 110");
 		Assert.True (Shown ("RatePopUp"));
 		Assert.False (Shown ("SharePopUp"));
+		Type ("frames 60", "click UI UIHandler.OnButtonClick Back", "frames 30");
+		Assert.False (Shown ("Shop"));
 		Type ("click UI UIHandler.OnButtonClick Rate", "frames 30");
 		Assert.Contains ("Ads: rate dialog", Log);
 		Assert.False (Shown ("RatePopUp"));
 
-		StaticVariables._iContentToShare = 3;
-		Level (1, 2);		// a share level: find the coin box
-		Type ("move Shark_1 -12 -12 0", "frames 110");
-		Assert.False (Shown ("RatePopUp"));
-		Assert.True (Shown ("SharePopUp"));
-		Assert.Equal (StaticVariables._ContentToShare [3], Get<Text> ("ShareText").text);
-		Type ("click UI UIHandler.OnButtonClick Close", "frames 30");
-		Assert.False (Shown ("SharePopUp"));
+		// Each share prompt shows another fact.
+		string[] facts = new string[2];
+		for (int i = 0; i < 2; i++) {
+			Level (1, 2);		// a share level: find the coin box
+			Type ("move Shark_1 -12 -12 0", "frames 110");
+			Assert.False (Shown ("RatePopUp"));
+			Assert.True (Shown ("SharePopUp"));
+			facts [i] = Get<Text> ("ShareText").text;
+			Assert.Contains (facts [i], StaticVariables._ContentToShare);
+			Type ("click UI UIHandler.OnButtonClick Close", "frames 30");
+			Assert.False (Shown ("SharePopUp"));
+		}
+		Assert.NotEqual (facts [0], facts [1]);
 	}
 }

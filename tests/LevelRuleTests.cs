@@ -194,5 +194,16 @@ public class LevelRuleTests : Play {
 		GameManager.Instance.OnScoreByEating (60);
 		GameManager.Instance.OnEatingFishes (F.Smallfish);
 		Assert.Equal (46, StaticVariables._iRewardsByEatting);
+
+		// The eat that completes the level is scored after its report and still pays; a later one does not.
+		Level (1, 7);		// eat two small fish
+		for (int i = 0; i < 2; i++) {
+			GameManager.Instance.OnEatingFishes (F.Smallfish);
+			GameManager.Instance.OnScoreByEating (46);
+		}
+		Type ("frames 1");
+		GameManager.Instance.OnScoreByEating (46);
+		Assert.Equal (92, Coins);
+		Assert.Equal (92, StaticVariables._iRewardsByEatting);
 	}
 }
