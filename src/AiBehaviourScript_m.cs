@@ -145,8 +145,8 @@ public class AiBehaviourScript_m : SeaCreatureHandler
 			// The look direction runs from the target back to the parent, so jellyfish face away
 			// from where they drift.
 			Quaternion lookRotation = Quaternion.LookRotation(transform.parent.position - m_walkMovePos);
-			lookRotation=Quaternion.Euler(Mathf.Clamp(lookRotation.x,-40,40),
-			                              		lookRotation.y,Mathf.Clamp(lookRotation.z,-40,40));
+			lookRotation=Quaternion.Euler(ClampControl.ClampAngle(lookRotation.eulerAngles.x,-40,40),
+			                              		lookRotation.eulerAngles.y,ClampControl.ClampAngle(lookRotation.eulerAngles.z,-40,40));
 			transform.rotation = Quaternion.Slerp(transform.rotation, lookRotation, Time.deltaTime * _lookSpeed);
 			transform.position = Vector3.Lerp(transform.position, m_walkMovePos, Time.deltaTime * _followSpeed);
 		}
@@ -323,6 +323,12 @@ public class AiBehaviourScript_m : SeaCreatureHandler
 		{
 			mb_TurnAwayFromPlayer = tempBool;
 			
+			// A new detection restarts the time-out instead of running a second one.
+			if(mCoroutine != null)
+			{
+				StopCoroutine(mCoroutine);
+			}
+			
 			// Lobsters and non-fleeing fish time out after 3 seconds. Crabs, and stingrays that
 			// attack, stay alert until NormalStateCall or BackToIdle.
 			if(enum_FishType != e_TYPES_OF_FISH.Stingray && enum_FishType != e_TYPES_OF_FISH.Crab_Small && enum_FishType != e_TYPES_OF_FISH.Crab_Med 
@@ -415,13 +421,13 @@ public class AiBehaviourScript_m : SeaCreatureHandler
 	{
 		if(_enterTrig.gameObject.tag == "Player" && isAlert == true)
 		{
+			if(mCoroutine!= null)
+			{
+				StopCoroutine(mCoroutine);
+			}
+			
 			if(mb_TurnAwayFromPlayer == false)
 			{
-				if(mCoroutine!= null)
-				{
-					StopCoroutine(mCoroutine);
-				}
-				
 				// Biters deal one hit, then flee for 3 seconds.
 				if(enum_FishType != e_TYPES_OF_FISH.Crab_Small && enum_FishType != e_TYPES_OF_FISH.Crab_Med 
 					&& enum_FishType != e_TYPES_OF_FISH.Crab_Large && enum_FishType != e_TYPES_OF_FISH.Lobster)
@@ -429,14 +435,12 @@ public class AiBehaviourScript_m : SeaCreatureHandler
 					mb_TurnAwayFromPlayer = true;
 					SharkHandlerTwoD.staticscript_sharkTwoDHdlr.DamageTaken(enum_FishType);
 					
-					mCoroutine = StartCoroutine(NormalState(3f));
-					
 					print ("Calling back");
 				}
 			}
 			{
-				// Runs on every alerted contact, so crabs and lobsters also get the 3-second
-				// return to normal here.
+				// Runs on every alerted contact, so biters, crabs and lobsters all get the
+				// 3-second return to normal here.
 				mCoroutine = StartCoroutine(NormalState(3f));
 			}
 		}

@@ -55,8 +55,8 @@ public class PlayerCharacterController : MonoBehaviour
 
 	void OnDisable()
 	{
-		// Clears the shared instance even when another controller set it.
-		if(Instance)
+		// Only the shared instance clears it.
+		if(Instance == this)
 		{
 			Instance = null;
 		}
@@ -119,9 +119,7 @@ public class PlayerCharacterController : MonoBehaviour
 		v_forward = v_forward.normalized;
 
 		bool b_CheckForBackCom = mb_IsMovingBack;
-		// Here mb_IsMovingBack becomes true whenever any input is present, so once moving the walk
-		// branch below only applies when there is no input.
-		mb_IsMovingBack = Mathf.Abs (_fVertical) > 0.1f || Mathf.Abs(_fHorizontal)>0.1f;
+		bool b_IsMoving = Mathf.Abs (_fVertical) > 0.1f || Mathf.Abs(_fHorizontal)>0.1f;
 
 		Vector3 v_RightMovement;
 

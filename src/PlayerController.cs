@@ -102,9 +102,15 @@ public class PlayerController : MonoBehaviour
 		SetSpeed ();
 	}
 
+	void OnEnable ()
+	{
+		Instance = this;
+	}
+
 	void OnDisable ()
 	{
-		Instance = null;
+		if (Instance == this)
+			Instance = null;
 	}
 
 	void Start ()
@@ -356,16 +362,16 @@ public class PlayerController : MonoBehaviour
 			// The meter drains f_boosterMilage points per second; with milage 10 a full meter of
 			// 100 lasts 10 seconds.
 			f_boosterValue -= (Time.deltaTime * f_boosterMilage);
-			// This scales the value to a percentage of the full meter, 100 * f_PlayerBooster; with
+			// The bar shows the value as a percentage of the full meter, 100 * f_PlayerBooster; with
 			// f_PlayerBooster at 1 it is unchanged.
-			f_boosterValue = f_boosterValue/(f_PlayerBooster*100)*100;
+			float _fBoosterPercent = f_boosterValue/(f_PlayerBooster*100)*100;
 
-			UIHandler.Instance.UpdateBoosterBar(f_boosterValue);
+			UIHandler.Instance.UpdateBoosterBar(_fBoosterPercent);
 			// Boost speed eases toward 2 while the button is held and the meter is above zero, and
 			// back toward 1 once either is false.
 			f_PlayerBoostSpeed = Mathf.Lerp (f_PlayerBoostSpeed, 2,Time.deltaTime*4);
 		}
-		else if(!b_isPlayerBoosterEnabled && f_PlayerBoostSpeed > 1)
+		else if(f_PlayerBoostSpeed > 1)
 		{
 
 			f_PlayerBoostSpeed = Mathf.Lerp(f_PlayerBoostSpeed,1,Time.deltaTime*4);

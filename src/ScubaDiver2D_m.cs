@@ -106,8 +106,6 @@ public class ScubaDiver2D_m : MonoBehaviour
 			{
 				if(hit.transform == _mgoEnemy)
 				{
-					SharkHandlerTwoD.staticscript_sharkTwoDHdlr.DamageTaken(enumType);
-					
 					print(hit.collider.gameObject.tag);
 					
 					GameObject _blood = Instantiate(_mgoBloodEffect) as GameObject;
@@ -168,7 +166,7 @@ public class ScubaDiver2D_m : MonoBehaviour
 		
 		Vector3 _TargetDir = _LookAtTarget.transform.position - transform.position;
 		
-		Quaternion _Rotation = Quaternion.FromToRotation(transform.forward, _TargetDir);
+		Quaternion _Rotation = Quaternion.LookRotation(_TargetDir);
 		
 		transform.rotation = Quaternion.Lerp(transform.rotation, _Rotation, Time.deltaTime * 3);
 	}

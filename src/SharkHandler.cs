@@ -64,9 +64,8 @@ public class SharkHandler : MonoBehaviour {
 
 	private void OnDisable()
 	{
-		// Clears the static reference whenever any instance is disabled, not only the one that was
-		// stored.
-		if (SharkHandler.staticscript_sharkHdlr != null)											// If the object is Destroyed then Assign the static instance to null
+		// Only the stored instance clears the static reference.
+		if (SharkHandler.staticscript_sharkHdlr == this)											// If the object is Destroyed then Assign the static instance to null
 		{
 			SharkHandler.staticscript_sharkHdlr = null;
 		}

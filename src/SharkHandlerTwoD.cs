@@ -49,7 +49,7 @@ using UnityEngine.UI;
     }
     void OnDisable()
     {
-        if (staticscript_sharkTwoDHdlr != null)
+        if (staticscript_sharkTwoDHdlr == this)
             staticscript_sharkTwoDHdlr = null;
     }
     private void Start()

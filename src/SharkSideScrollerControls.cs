@@ -43,14 +43,18 @@ public class SharkSideScrollerControls : MonoBehaviour
 		}
 	}
 	void OnEnable(){
+		if(staticscript_sharkSideScroller == null)
+		{
+			staticscript_sharkSideScroller = this;
+		}
 	}
 
 	/// <summary>
-	/// Clears the shared reference whichever instance is disabled, so the camera cannot reach the
+	/// The shared instance clears the reference when it is disabled, so the camera cannot reach the
 	/// controller while this is off.
 	/// </summary>
 	void OnDisable(){
-		if(staticscript_sharkSideScroller!=null)
+		if(staticscript_sharkSideScroller == this)
 		{
 			staticscript_sharkSideScroller = null;
 		}
@@ -211,8 +215,8 @@ public class SharkSideScrollerControls : MonoBehaviour
 
 	/// <summary>
 	/// A ChangeVal of 0 drains 0.5 * _iHealthDecreaseValue per second. Otherwise ChangeVal per
-	/// second is added and capped at 100. Reaching 0 only clamps health; OnDeath is not called
-	/// here.
+	/// second is added and capped at f_PlayerMaxHealth * 100. Reaching 0 only clamps health;
+	/// OnDeath is not called here.
 	/// </summary>
 	public void ChangePlayerHealth(float ChangeVal = 0 ){
 
@@ -223,8 +227,8 @@ public class SharkSideScrollerControls : MonoBehaviour
 		else{
 			f_PlayerHealth += ChangeVal * Time.deltaTime;
 
-			if(f_PlayerHealth >= 100)
-				f_PlayerHealth = 100;
+			if(f_PlayerHealth >= f_PlayerMaxHealth * 100)
+				f_PlayerHealth = f_PlayerMaxHealth * 100;
 
 		}
 
@@ -235,7 +239,7 @@ public class SharkSideScrollerControls : MonoBehaviour
 
 		float __TempPercentage;
 
-		if((f_PlayerHealth/ (f_PlayerMaxHealth*100)) > 100)
+		if((f_PlayerHealth/ (f_PlayerMaxHealth*100)) > 1)
 		{
 			__TempPercentage = 100;
 		}

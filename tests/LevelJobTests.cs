@@ -45,6 +45,25 @@ public class LevelJobTests : Play {
 		Assert.Equal (new[] { Find ("School_1") }, MapHandler.Instance.mList_targetObjects);
 		Type ("frames 50");
 		Assert.Equal (100f - 0.5f * 3 * 0.02f * 51, Get<SharkSideScrollerControls> ("Shark_3").f_PlayerHealth, 3);
+
+		// The sharks as a designer may leave them, all active: LevelManager turns them off and the chosen
+		// one on again, and its controls and 3D controller still serve the level.
+		void SharksActive (string scene, System.Action build) {
+			Host.LoadScene (scene, () => {
+				build ();
+				Find ("Start_8").transform.position = new Vector3 (5f, 3f, 0f);
+				for (int i = 1; i <= 5; i++)
+					Find ("Shark_" + i).SetActive (true);
+			});
+			Type ("frames 1");
+		}
+		SharksActive ("GamePlay", Scenes.GamePlay);
+		Assert.Equal (new Vector3 (5f, 3f, 0f), Find ("Shark_3").transform.position);
+		StaticVariables._iCurrentShark = 1;
+		SharksActive ("Swim3D", Scenes.Swim3D);
+		float health = Health3D;
+		Type ("move Shark_1 6 0 0", "frames 1");
+		Assert.Equal (health + 60 * 0.02f - 0.02f, Health3D, 3);		// survival drains 1 a second
 	}
 
 	[Fact]
@@ -81,6 +100,10 @@ public class LevelJobTests : Play {
 		Assert.Equal (90f, player.f_boosterValue, 2);
 		Assert.Equal (0.9f, Get<Slider> ("BoosterBar").value, 3);
 		Assert.Equal (player._fMoveValue, anim.GetFloat ("SwimSpeed"), 2);
+		Type ("frames 500");		// the meter runs out with the button still held: back to cruise speed
+		float x = shark.position.x;
+		Type ("frames 10");
+		Assert.InRange (shark.position.x - x, 0.9f, 1.1f);
 
 		Type ("click Shark_1 PlayerController.OnBoosterButtonRelease", "click Shark_1 PlayerController.OnLeftBtnClick", "frames 50");
 		Assert.InRange (shark.eulerAngles.y, 20f, 80f);
@@ -143,12 +166,14 @@ public class LevelJobTests : Play {
 
 		Type ("move Shark_1 -39 0 0", "frames 30");
 		Assert.Equal (2f, Find ("BlowFish").transform.localScale.x, 2);
-		float smallest = 2f;		// it shrinks when it calms down, and swells again on meeting the shark
+		float smallest = 2f, turned = 0f;		// it shrinks when it calms down, and swells again on meeting the shark
 		for (int i = 0; i < 40; i++) {
 			Type ("frames 10");
 			smallest = Mathf.Min (smallest, Find ("BlowFish").transform.localScale.x);
+			turned = Mathf.Max (turned, Mathf.Abs (Find ("JellyFish").transform.forward.x));
 		}
 		Assert.Equal (1f, smallest, 2);
+		Assert.True (turned > 0.9f);		// the jellyfish turns along its drift, to and fro along x
 
 		Level (1, 5, "Swim3D");
 		health = Health3D;
@@ -161,8 +186,8 @@ public class LevelJobTests : Play {
 		Level (1, 5);
 		float health = Health;
 		Type ("move Shark_1 -56 0 0", "frames 61");
-		// One shot a second; ScubaDiver2D_m.ShootingFunction takes a diver's damage twice a shot.
-		Assert.Equal (health - 2 * 200 * 5 * 0.02f - 0.61f, Health, 2);
+		Assert.Equal (health - 200 * 5 * 0.02f - 0.61f, Health, 2);		// one shot a second
+		Assert.True (Vector3.Angle (Find ("Diver2D").transform.forward, Vector3.right) < 10f);		// it turns to face the shark
 
 		Level (1, 5, "Swim3D");
 		health = Health3D;
