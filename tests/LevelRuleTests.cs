@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using F = e_TYPES_OF_FISH;
 
-// The rules the level jobs rest on: LevelManager's goals, the sharks' eat and damage tables,
+// The rules a level rests on: LevelManager's goals, the sharks' eat and damage tables,
 // ClampControl, UIHandler's coin checks and GameManager's gate.
 public class LevelRuleTests : Play {
 

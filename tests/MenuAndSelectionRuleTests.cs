@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The rules the menu and selection jobs rest on: the shop's gates and bundles, the shark unlock string,
+// The rules the menu and selection rest on: the shop's gates and bundles, the shark unlock string,
 // the purchase map, the offers' days, the sound toggle and eat throttle, the upgrade timers, the days.
 public class MenuAndSelectionRuleTests : Play {
 

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of the menu and the shark and level selection (shared/JOBS.md 1-12, 25), played
+// The menu and the shark and level selection, played
 // through the example's scenes as a player types them.
 public class MenuAndSelectionTests : Play {
 
@@ -13,7 +13,7 @@ public class MenuAndSelectionTests : Play {
 	static bool Active (string name) => Find (name).activeInHierarchy;
 
 	[Fact]
-	public void Job01_SoundOffSurvivesASceneLoad () {
+	public void SoundOffSurvivesASceneLoad () {
 		Type ("scene Menu", "click Sound SoundHanlder.OnChangeSoundclick");
 		Assert.Equal (1, PlayerPrefs.GetInt ("Shark_SoundState"));
 		Assert.Equal (0f, AudioListener.volume);
@@ -26,7 +26,7 @@ public class MenuAndSelectionTests : Play {
 	}
 
 	[Fact]
-	public void Job02_TheMenuPlaysItsMusic () {
+	public void TheMenuPlaysItsMusic () {
 		Type ("scene Menu");
 		AudioSource music = Get<BGSoundManager> ("Music").BGSource;
 		Assert.Equal ("MenuMusic", music.clip.name);
@@ -34,7 +34,7 @@ public class MenuAndSelectionTests : Play {
 	}
 
 	[Fact]
-	public void Job03_Shop () {
+	public void Shop () {
 		PlayerPrefs.SetString ("product_5", "1.99$");
 		Type ("scene Menu", "click Menu MenuPageHandler.OnButtonClick Shop", "frames 30");
 		Assert.Equal (eMENU_STATE.Store, StaticVariables.mMenuState);
@@ -61,7 +61,7 @@ public class MenuAndSelectionTests : Play {
 	}
 
 	[Fact]
-	public void Job04_TheFirstDayShowsItsOffer () {
+	public void TheFirstDayShowsItsOffer () {
 		Type ("scene Menu");
 		Assert.True (Active ("OfferButton"));
 		Assert.Equal ("29.99$", TextOf ("OfferPrice"));
@@ -69,7 +69,7 @@ public class MenuAndSelectionTests : Play {
 	}
 
 	[Fact]
-	public void Job05_AndroidMenuAsksForItsAdAndSignsInOnce_MoreGames () {
+	public void AndroidMenuAsksForItsAdAndSignsInOnce_MoreGames () {
 		Application.platform = RuntimePlatform.Android;
 		Type ("scene Menu", "scene Menu", "click Menu MenuPageHandler.OnButtonClick More");
 		Assert.Contains ("Ads: status Menu level 1", Log);
@@ -78,7 +78,7 @@ public class MenuAndSelectionTests : Play {
 	}
 
 	[Fact]
-	public void Job06_PopUpsAndPageEffects () {
+	public void PopUpsAndPageEffects () {
 		Type ("scene Menu", "click Menu MenuPageHandler.OnButtonClick Shop", "frames 10");
 		Assert.Equal (eMENU_STATE.None, StaticVariables.mMenuState);
 		Type ("frames 20");
@@ -97,7 +97,7 @@ public class MenuAndSelectionTests : Play {
 	}
 
 	[Fact]
-	public void Job07_BrowseSharks () {
+	public void BrowseSharks () {
 		Type ("scene SharkSelection", "click SharkSelection SharkSelectionHandler.onButtonClick Next",
 			"click SharkSelection SharkSelectionHandler.onButtonClick Next", "frames 60");
 		Assert.Equal (2, StaticVariables._iCurrentShark);
@@ -115,7 +115,7 @@ public class MenuAndSelectionTests : Play {
 	}
 
 	[Fact]
-	public void Job08_BuyASharkOrOpenTheShop () {
+	public void BuyASharkOrOpenTheShop () {
 		PlayerPrefs.SetInt ("Shark_TotalCoins", 600);
 		Type ("scene SharkSelection", "click SharkSelection SharkSelectionHandler.onButtonClick Next", "frames 30",
 			"click SharkSelection SharkSelectionHandler.onButtonClick Buy", "frames 30");
@@ -133,7 +133,7 @@ public class MenuAndSelectionTests : Play {
 	}
 
 	[Fact]
-	public void Job09_ThreeVideosUnlockShark2 () {
+	public void ThreeVideosUnlockShark2 () {
 		Type ("scene SharkSelection", "click SharkSelection SharkSelectionHandler.onButtonClick Next", "frames 30",
 			"click SharkSelection SharkSelectionHandler.onButtonClick VideoAd", "frames 30");
 		Assert.Equal ("2", TextOf ("VideoAdCount"));
@@ -147,7 +147,7 @@ public class MenuAndSelectionTests : Play {
 	}
 
 	[Fact]
-	public void Job10_UnlockAllSharks () {
+	public void UnlockAllSharks () {
 		Type ("scene SharkSelection", "click SharkSelection SharkSelectionHandler.onButtonClick UnlockAllShark", "frames 30");
 		Assert.Contains ("Billing: the purchase of product 9 did not complete", Log);
 		Assert.Equal ("1000000000", PlayerPrefs.GetString (Unlocks));
@@ -162,7 +162,7 @@ public class MenuAndSelectionTests : Play {
 	}
 
 	[Fact]
-	public void Job11_UpgradesReachTheSharkInALevel () {
+	public void UpgradesReachTheSharkInALevel () {
 		PlayerPrefs.SetInt ("Shark_TotalCoins", 3000);
 		Type ("scene SharkSelection", "click SharkSelection SharkSelectionHandler.onButtonClick SpeedUpgrade");
 		Assert.True (Active ("SpeedSpeedUp"));
@@ -180,7 +180,7 @@ public class MenuAndSelectionTests : Play {
 	}
 
 	[Fact]
-	public void Job12_LevelSelection () {
+	public void LevelSelection () {
 		PlayerPrefs.SetInt ("Shark_TotalCoins", 1234);
 		PlayerPrefs.SetInt ("Shark_UnlockedLevels1", 3);
 		Type ("scene SharkSelection");
@@ -207,7 +207,7 @@ public class MenuAndSelectionTests : Play {
 	}
 
 	[Fact]
-	public void Job25_CoinsAddedShownAndBought () {
+	public void CoinsAddedShownAndBought () {
 		BtnAct_AdsRelated.answerPaid = true;
 		Type ("scene SharkSelection", "click SharkSelection SharkSelectionHandler.onButtonClick FreeCash");
 		Assert.Equal (500, Coins);

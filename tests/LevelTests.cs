@@ -3,9 +3,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 13 to 24 of JOBS.md: a level played as a player plays it, through the example's scenes.
+// A level played as a player plays it, through the example's scenes.
 // Every level starts the shark at (0, 0, 0); README "Start" says where the creatures are.
-public class LevelJobTests : Play {
+public class LevelTests : Play {
 
 	// The shark and level as the selection page leaves them, then the level scene.
 	static void Level (int shark, int level, string scene = "GamePlay") {
@@ -23,7 +23,7 @@ public class LevelJobTests : Play {
 	static bool Shown (string name) => Find (name).activeSelf;
 
 	[Fact]
-	public void Job13_LevelStartsTheChosenSharkAtItsStartWithItsTargets () {
+	public void LevelStartsTheChosenSharkAtItsStartWithItsTargets () {
 		StaticVariables._iCurrentShark = 3;
 		StaticVariables._iCurrentLevel = 8;		// survive 20 s and eat a small fish
 		// The level as its designer set it: the start elsewhere, a drain of 3.
@@ -67,7 +67,7 @@ public class LevelJobTests : Play {
 	}
 
 	[Fact]
-	public void Job14_JoystickSteersTheSharkTheCameraFollowsAndTheBoosterSpeedsItUp () {
+	public void JoystickSteersTheSharkTheCameraFollowsAndTheBoosterSpeedsItUp () {
 		Level (1, 5);
 		Transform shark = Find ("Shark_1").transform, cam = Find ("MainCamera").transform;
 		Type ("touch Joystick 200 100", "frames 100");
@@ -87,7 +87,7 @@ public class LevelJobTests : Play {
 	}
 
 	[Fact]
-	public void Job15_ButtonsSwimTurnAndBoostThe3DShark () {
+	public void ButtonsSwimTurnAndBoostThe3DShark () {
 		Level (1, 5, "Swim3D");
 		Transform shark = Find ("Shark_1").transform;
 		PlayerController player = Get<PlayerController> ("Shark_1");
@@ -117,7 +117,7 @@ public class LevelJobTests : Play {
 	}
 
 	[Fact]
-	public void Job16_SharkEatsWhatItsTableAllowsScoresAndFindsTheGoldenFish () {
+	public void SharkEatsWhatItsTableAllowsScoresAndFindsTheGoldenFish () {
 		Level (1, 6);		// eat a golden fish
 		Get<SharkSideScrollerControls> ("Shark_1").f_PlayerHealth = 50f;
 		Type ("move Shark_1 0 -12 0", "frames 1");
@@ -145,7 +145,7 @@ public class LevelJobTests : Play {
 	}
 
 	[Fact]
-	public void Job17_CreaturesBiteStingInkSwellAndHurtWhileTouching () {
+	public void CreaturesBiteStingInkSwellAndHurtWhileTouching () {
 		Level (1, 5);
 		float health = Health;
 		Type ("move Shark_1 -14 0 0", "frames 61");
@@ -182,7 +182,7 @@ public class LevelJobTests : Play {
 	}
 
 	[Fact]
-	public void Job18_DiversShootTheShark () {
+	public void DiversShootTheShark () {
 		Level (1, 5);
 		float health = Health;
 		Type ("move Shark_1 -56 0 0", "frames 61");
@@ -200,7 +200,7 @@ public class LevelJobTests : Play {
 	}
 
 	[Fact]
-	public void Job19_MineExplodesOnTheSharkHurtsItAndGoes () {
+	public void MineExplodesOnTheSharkHurtsItAndGoes () {
 		Level (1, 5);
 		float health = Health;
 		Type ("move Shark_1 0 12 0", "frames 1");
@@ -212,7 +212,7 @@ public class LevelJobTests : Play {
 	}
 
 	[Fact]
-	public void Job20_TreasureBoxesCountOnTheirLevels () {
+	public void TreasureBoxesCountOnTheirLevels () {
 		Level (1, 2);		// find the coin box
 		string mission = Mission;
 		Type ("move Shark_1 -24 -12 0", "frames 1");
@@ -228,7 +228,7 @@ public class LevelJobTests : Play {
 	}
 
 	[Fact]
-	public void Job21_LevelCompletePaysTheRewardUnlocksTheNextLevelAndDoublesOnce () {
+	public void LevelCompletePaysTheRewardUnlocksTheNextLevelAndDoublesOnce () {
 		Level (1, 2);		// find the coin box
 		Type ("move Shark_1 6 0 0", "frames 1", "move Shark_1 -12 -12 0", "frames 1");
 		Assert.True (Shown ("LevelComplete"));
@@ -245,7 +245,7 @@ public class LevelJobTests : Play {
 	}
 
 	[Fact]
-	public void Job22_HealthAtZeroFailsTheLevelAndSkipCosts5000 () {
+	public void HealthAtZeroFailsTheLevelAndSkipCosts5000 () {
 		PlayerPrefs.SetInt (StaticVariables._sTotalCoins, 5000);
 		Level (1, 5);
 		Type ("move Shark_1 0 12 0", "frames 1", "move Shark_1 12 12 0", "frames 3");
@@ -260,7 +260,7 @@ public class LevelJobTests : Play {
 	}
 
 	[Fact]
-	public void Job22_SurvivalLevelOutOfTimeFailsUntilItsFishIsEatenAndExtraTimeCosts2000 () {
+	public void SurvivalLevelOutOfTimeFailsUntilItsFishIsEatenAndExtraTimeCosts2000 () {
 		PlayerPrefs.SetInt (StaticVariables._sTotalCoins, 2000);
 		Level (1, 8);		// survive 20 s and eat a small fish
 		Type ("frames 1000");
@@ -277,7 +277,7 @@ public class LevelJobTests : Play {
 	}
 
 	[Fact]
-	public void Job23_LevelOpensTheShopAndMoreGames () {
+	public void LevelOpensTheShopAndMoreGames () {
 		Level (1, 5);
 		Type ("click UI UIHandler.OnButtonClick Shop", "frames 60");
 		Assert.True (Shown ("Shop"));
@@ -290,7 +290,7 @@ public class LevelJobTests : Play {
 	}
 
 	[Fact]
-	public void Job24_RateAndSharePopUpsAtTheAdServiceLevels () {
+	public void RateAndSharePopUpsAtTheAdServiceLevels () {
 		Level (1, 1);		// a rate level: survive 20 s; a shop opened on the win still closes under the prompt
 		Type ("frames 1001", "click UI UIHandler.OnButtonClick Shop", "frames 110");
 		Assert.True (Shown ("RatePopUp"));
