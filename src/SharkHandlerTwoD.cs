@@ -11,8 +11,8 @@ using UnityEngine.UI;
  public class SharkHandlerTwoD : MonoBehaviour
 {
     /// <summary>
-    /// Holds the first enabled instance only. A later one leaves it alone, and disabling any
-    /// instance clears it to null.
+    /// Holds the first enabled instance only. A later one leaves it alone, and only that instance
+    /// clears it to null when disabled.
     /// </summary>
     public static SharkHandlerTwoD staticscript_sharkTwoDHdlr;
     public SharkAnimationController mscript_animControl;
