@@ -51,7 +51,7 @@ public class AiBehaviourScript_m : SeaCreatureHandler
 	
 	private bool isHitEffectTimer = true;
 	
-	private bool tempBool;
+	private bool mb_OriginalTurnAwayFromPlayer;
 	private bool isAlert;
 	private float mf_OriginalFollowSpeed = 0;
 	public bool mb_TurnAwayFromPlayer = false;
@@ -69,7 +69,7 @@ public class AiBehaviourScript_m : SeaCreatureHandler
 		
 		// Keeps the inspector value of the flee flag, so every return to normal restores it after
 		// contact has forced it to true.
-		tempBool = mb_TurnAwayFromPlayer;
+		mb_OriginalTurnAwayFromPlayer = mb_TurnAwayFromPlayer;
 		
 		mf_OriginalFollowSpeed = _followSpeed;
 		
@@ -321,7 +321,7 @@ public class AiBehaviourScript_m : SeaCreatureHandler
 		isAlert = true;
 		
 		{
-			mb_TurnAwayFromPlayer = tempBool;
+			mb_TurnAwayFromPlayer = mb_OriginalTurnAwayFromPlayer;
 			
 			// A new detection restarts the time-out instead of running a second one.
 			if(mCoroutine != null)
@@ -351,7 +351,7 @@ public class AiBehaviourScript_m : SeaCreatureHandler
 	public void NormalStateCall()
 	{
 		isAlert = false;
-		mb_TurnAwayFromPlayer = tempBool;
+		mb_TurnAwayFromPlayer = mb_OriginalTurnAwayFromPlayer;
 		
 		enum_fishState = eCHARACTER_BEHAVIOUR.Idle;
 		
@@ -401,7 +401,7 @@ public class AiBehaviourScript_m : SeaCreatureHandler
 		
 		isAlert = false;
 		
-		mb_TurnAwayFromPlayer = tempBool;
+		mb_TurnAwayFromPlayer = mb_OriginalTurnAwayFromPlayer;
 		
 		enum_fishState = eCHARACTER_BEHAVIOUR.Idle;
 		

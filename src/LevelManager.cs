@@ -111,9 +111,9 @@ public class LevelManager : MonoBehaviour {
 	void  Start () {
 		UIHandler.Instance.SetDataInStart ();
 
-		GameObject gameObject = SharkSideScrollerControls.staticscript_sharkSideScroller.gameObject;
-		gameObject.transform.position = _CurrentLevelDatas._startPos.transform.position;
-		gameObject.transform.rotation = _CurrentLevelDatas._startPos.transform.rotation;
+		GameObject _sharkObj = SharkSideScrollerControls.staticscript_sharkSideScroller.gameObject;
+		_sharkObj.transform.position = _CurrentLevelDatas._startPos.transform.position;
+		_sharkObj.transform.rotation = _CurrentLevelDatas._startPos.transform.rotation;
 	}
 
 
@@ -214,8 +214,7 @@ public class LevelManager : MonoBehaviour {
 					_LevelObj._iTargetCount--;
 						// The lifetime diver count in PlayerPrefs only goes up while a diver goal
 						// still has a count left.
-						int a = PlayerPrefs.GetInt ("ScubaDiverNO") + (1);
-						PlayerPrefs.SetInt ("ScubaDiverNO", a);
+						PlayerPrefs.SetInt ("ScubaDiverNO", PlayerPrefs.GetInt ("ScubaDiverNO") + 1);
 				}
 
 				if (_LevelObj._iTargetCount <= 0) {

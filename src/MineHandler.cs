@@ -42,7 +42,7 @@ public class MineHandler : MonoBehaviour {
         }
     }
 
-    private IEnumerator DestroyMine(float _delay, GameObject _bomb)
+    private IEnumerator DestroyMine(float _delay, GameObject _player)
     {
         
         yield return new WaitForSeconds(_delay);

@@ -121,15 +121,15 @@ public class PlayerCharacterController : MonoBehaviour
 		bool b_CheckForBackCom = mb_IsMovingBack;
 		bool b_IsMoving = Mathf.Abs (_fVertical) > 0.1f || Mathf.Abs(_fHorizontal)>0.1f;
 
-		Vector3 v_RightMovement;
+		Vector3 v_ForwardMovement;
 
-		v_RightMovement = _fVertical * v_forward;
+		v_ForwardMovement = _fVertical * v_forward;
 
-		if (v_RightMovement != Vector3.zero) {
+		if (v_ForwardMovement != Vector3.zero) {
 
 			// The max radians step is deltaTime * Rad2Deg * smoothing, about 9.5 rad at 60 fps
 			// with smoothing 10, so the turn is effectively immediate.
-			mv_MoverDirection = Vector3.RotateTowards (mv_MoverDirection, v_RightMovement, Time.deltaTime * Mathf.Rad2Deg * _fRotationSmoothing, 1000);
+			mv_MoverDirection = Vector3.RotateTowards (mv_MoverDirection, v_ForwardMovement, Time.deltaTime * Mathf.Rad2Deg * _fRotationSmoothing, 1000);
 			mv_MoverDirection = mv_MoverDirection.normalized;
 
 
@@ -137,7 +137,7 @@ public class PlayerCharacterController : MonoBehaviour
 
 		float _fSmooth = _fSmoothingSpeed * Time.deltaTime;
 
-		float _fTargetSpeed = Mathf.Min (v_RightMovement.magnitude, 1.0f);
+		float _fTargetSpeed = Mathf.Min (v_ForwardMovement.magnitude, 1.0f);
 
 		if (mb_IsRunning) {
 		

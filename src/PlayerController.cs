@@ -55,7 +55,7 @@ public class PlayerController : MonoBehaviour
 		_fVerticalInput,
 		_fHorizontalInput;
 
-	bool mb_objNotInFront;
+	bool mb_objInFront;
 
 	Vector3 MoveDir = Vector3.zero;
 
@@ -178,9 +178,8 @@ public class PlayerController : MonoBehaviour
 
 		if (b_isPlayerForwardEnabled) {
 
-			// mb_objNotInFront is true when something IS in front; in that case the speed eases to
-			// zero three times faster.
-			if (!mb_objNotInFront) {
+			// With something in front, the speed eases to zero three times faster.
+			if (!mb_objInFront) {
 
 				_fMoveValue = Mathf.Lerp (_fMoveValue, 1.0f, Time.deltaTime);
 
@@ -259,14 +258,14 @@ public class PlayerController : MonoBehaviour
 		if(Physics.Linecast(transform.position,_endRayPos,out _hit, _layerMask))
 		{
 
-			mb_objNotInFront = true;
+			mb_objInFront = true;
 
 		}
 		else
 		{
 
 
-			mb_objNotInFront = false;
+			mb_objInFront = false;
 
 		}
 
@@ -727,13 +726,13 @@ public class PlayerController : MonoBehaviour
 		if(Physics.CapsuleCast(v_spherePoint1,v_spherePoint2,mcol_sharkapsule.radius, transform.forward, out _hit,0.5f,_layerMask.value))
 		{
 
-			mb_objNotInFront = true;
+			mb_objInFront = true;
 		}
 		else
 		{
 
 
-			mb_objNotInFront = false;
+			mb_objInFront = false;
 
 		}
 
@@ -759,7 +758,7 @@ public class PlayerController : MonoBehaviour
 		
 		// While inside such a trigger, speed stays zero only if something is also ahead, so the
 		// shark can still swim out the other way.
-		if (_enterTrig.gameObject.tag != "Player" && _enterTrig.gameObject.tag != "EatZone" && mb_objNotInFront) {
+		if (_enterTrig.gameObject.tag != "Player" && _enterTrig.gameObject.tag != "EatZone" && mb_objInFront) {
 		
 			_fMoveValue = 0;
 

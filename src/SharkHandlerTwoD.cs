@@ -181,7 +181,7 @@ using UnityEngine.UI;
 
     }
 
-    private void OnCollisionEnter(Collision _enterCol_)
+    private void OnCollisionEnter(Collision _enterCol)
     {
         Debug.Log("OnCollision");
 
@@ -189,13 +189,13 @@ using UnityEngine.UI;
         if (StaticVariables.mGameState != eGAME_STATE.GamePlay)
             return;
 
-        if (_enterCol_.gameObject.tag == "Mine")
+        if (_enterCol.gameObject.tag == "Mine")
         {
             Debug.Log("Mine Collider Detected");
             return;
         }
 
-        if (((1 << _enterCol_.gameObject.layer) & _layer.value) != 0)
+        if (((1 << _enterCol.gameObject.layer) & _layer.value) != 0)
         {
             particle_dustImpact.Play();
         }
@@ -247,7 +247,7 @@ using UnityEngine.UI;
     /// </summary>
     public void HealthRegainHandler(GameObject _hitObj)
     {
-        float fl_tempVal;
+        float fl_regainHealth;
         bool _isRareSpecies = false;
         e_TYPES_OF_FISH e_fishType = e_TYPES_OF_FISH.None;
 
@@ -271,9 +271,9 @@ using UnityEngine.UI;
 
         // A type with no entry, such as None from an object that matched no branch, leaves 0.
         // Health then does not change and the score added is 0.
-        heathRegainValue.TryGetValue(e_fishType, out fl_tempVal);
+        heathRegainValue.TryGetValue(e_fishType, out fl_regainHealth);
 
-        SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_tempVal);
+        SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_regainHealth);
 
         if (_isRareSpecies)
         {
@@ -282,7 +282,7 @@ using UnityEngine.UI;
 
         // The score is the health amount divided by 1.3 and truncated. For example, 100 gives 76
         // and 200 gives 153.
-        GameManager.Instance.OnScoreByEating((int)(fl_tempVal/1.3f));
+        GameManager.Instance.OnScoreByEating((int)(fl_regainHealth/1.3f));
 
     }
 
@@ -543,29 +543,29 @@ using UnityEngine.UI;
     {
         // Uses the static instance, which is not always this one.
         staticscript_sharkTwoDHdlr.HitEffect();
-        float fl_tempVal;
+        float fl_damageToTake;
 
 
-        heathRegainValue.TryGetValue(enum_fishTypeDamage, out fl_tempVal);
+        heathRegainValue.TryGetValue(enum_fishTypeDamage, out fl_damageToTake);
 
         switch (enum_fishTypeDamage)
         {
             case e_TYPES_OF_FISH.Jellyfish_Large:
 
-                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_tempVal * (-1));
+                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_damageToTake * (-1));
                 break;
 
             case e_TYPES_OF_FISH.Jellyfish_Small:
 
-                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_tempVal * (-1));
+                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_damageToTake * (-1));
                 break;
             case e_TYPES_OF_FISH.Stingray:
 
-                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_tempVal * (-1));
+                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_damageToTake * (-1));
                 break;
             case e_TYPES_OF_FISH.BlowFish:
 
-                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_tempVal * (-1));
+                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_damageToTake * (-1));
                 break;
             // Whale and Dolphin play the hit effect only, with no health change. Types with no
             // case, such as Squid, behave the same way.
@@ -580,43 +580,43 @@ using UnityEngine.UI;
 
             case e_TYPES_OF_FISH.Mackerel:
 
-                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_tempVal * (-1.5f));
+                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_damageToTake * (-1.5f));
                 break;
             case e_TYPES_OF_FISH.Angler:
 
-                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_tempVal * (-1));
+                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_damageToTake * (-1));
                 break;
             case e_TYPES_OF_FISH.Crab_Small:
 
-                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_tempVal * (-1));
+                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_damageToTake * (-1));
                 break;
             case e_TYPES_OF_FISH.Crab_Med:
 
-                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_tempVal * (-1));
+                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_damageToTake * (-1));
                 break;
             case e_TYPES_OF_FISH.Crab_Large:
 
-                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth((fl_tempVal * (-1)) / 2);
+                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth((fl_damageToTake * (-1)) / 2);
                 break;
             case e_TYPES_OF_FISH.Lobster:
 
-                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_tempVal * (-1));
+                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_damageToTake * (-1));
                 break;
             case e_TYPES_OF_FISH.ScubaDiver:
 
-                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_tempVal * (-5));
+                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_damageToTake * (-5));
                 break;
             case e_TYPES_OF_FISH.Spear_Fish:
 
-                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_tempVal * (-2));
+                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_damageToTake * (-2));
                 break;
             case e_TYPES_OF_FISH.Striped_Marlin:
 
-                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_tempVal * (-3));
+                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_damageToTake * (-3));
                 break;
             case e_TYPES_OF_FISH.Kobra_Fish:
 
-                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_tempVal * (-5));
+                SharkSideScrollerControls.staticscript_sharkSideScroller.ChangePlayerHealth(fl_damageToTake * (-5));
                 break;
             // None skips the table and takes a fixed 2500.
             case e_TYPES_OF_FISH.None:

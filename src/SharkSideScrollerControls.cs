@@ -237,19 +237,19 @@ public class SharkSideScrollerControls : MonoBehaviour
 			f_PlayerHealth = 0;
 		}
 
-		float __TempPercentage;
+		float _fHealthPercent;
 
 		if((f_PlayerHealth/ (f_PlayerMaxHealth*100)) > 1)
 		{
-			__TempPercentage = 100;
+			_fHealthPercent = 100;
 		}
 		else{
 			// With a max of 1 and health 50, the bar gets 50.
-			__TempPercentage = (f_PlayerHealth/ (f_PlayerMaxHealth*100)) * 100;
+			_fHealthPercent = (f_PlayerHealth/ (f_PlayerMaxHealth*100)) * 100;
 		}
 			
 		if(UIHandler.Instance)
-			UIHandler.Instance.UpdateHealthBar(__TempPercentage);
+			UIHandler.Instance.UpdateHealthBar(_fHealthPercent);
 	}
 
 	public void OnDeath(){
