@@ -95,13 +95,7 @@ public class LevelManager : MonoBehaviour {
 
 	int getLevelVal()
 	{
-		int l = 1;
-
-
-			l = StaticVariables._iCurrentLevel;
-
-
-		return l;
+		return StaticVariables._iCurrentLevel;
 	}
 	
 	/// <summary>

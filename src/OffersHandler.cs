@@ -27,7 +27,7 @@ public class OffersHandler : MonoBehaviour
         // Claim key per offer, e.g. "Game_Offers2" on day 2 or day 5; its presence means already
         // claimed.
         string _OffersCheckStringNew = _OffersCheckString + _iOfferDaysCount;
-	    if (_iOfferDaysCount >= 1 && _iOfferDaysCount <= 5 && _iOfferDaysCount >= 1 && _iOfferDaysCount <= 5)
+	    if (_iOfferDaysCount >= 1 && _iOfferDaysCount <= 5)
 	    {
             // Shown first, then hidden again below if the offer's key already exists.
             _OfferBtn.SetActive(true);

@@ -12,10 +12,6 @@ public class Pageanim : MonoBehaviour
 	private int lastWorld;
 	public GameObject _ScrollView;
 
-	public Pageanim ()
-	{
-	}
-
 	 void OnEnable ()
 	{
 		float _delay = 0.4f;

@@ -118,9 +118,6 @@ public class PlayerCharacterController : MonoBehaviour
 		v_forward.y = 0;
 		v_forward = v_forward.normalized;
 
-		bool b_CheckForBackCom = mb_IsMovingBack;
-		bool b_IsMoving = Mathf.Abs (_fVertical) > 0.1f || Mathf.Abs(_fHorizontal)>0.1f;
-
 		Vector3 v_ForwardMovement;
 
 		v_ForwardMovement = _fVertical * v_forward;

@@ -168,12 +168,6 @@ public class PlayerController : MonoBehaviour
 
 		if(StaticVariables.mGameState != eGAME_STATE.GamePlay) return;
 
-		float _vertInputPower;
-		_vertInputPower = Mathf.Abs(_fVerticalInput);
-
-		float _horiInputPower;
-		_horiInputPower = Mathf.Abs(_fHorizontalInput);
-
 		//Checks if player touches forward button
 
 		if (b_isPlayerForwardEnabled) {
@@ -625,7 +619,7 @@ public class PlayerController : MonoBehaviour
 
 		// Health is set from the shark number plus the stored booster upgrade minus one; Start
 		// later overwrites it with f_PlayerMaxHealth * 100.
-		float _f_Health = (float)(StaticVariables._iCurrentShark + (_fBoosterValueIncrease-1.0f));
+		float _f_Health = StaticVariables._iCurrentShark + (_fBoosterValueIncrease-1.0f);
 
 		f_PlayerHealth = _f_Health * 100f;
 

@@ -108,7 +108,7 @@ public class ScubaDiver2D_m : MonoBehaviour
 				{
 					print(hit.collider.gameObject.tag);
 					
-					GameObject _blood = Instantiate(_mgoBloodEffect) as GameObject;
+					GameObject _blood = Instantiate(_mgoBloodEffect);
 				
 					_blood.transform.position = hit.point;
 				

@@ -183,7 +183,7 @@ public class ScubaDiverBehaviour : MonoBehaviour {
 			transform.DOKill (false);
 			if (mb_attackPlayer == true) {
 				anim_control.SetBool ("Swim", false);
-				base.StartCoroutine (AlertState (0f));
+				StartCoroutine (AlertState (0f));
 			} else {
 				TurnAwayFromShark ();
 			}

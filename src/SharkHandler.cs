@@ -102,8 +102,7 @@ public class SharkHandler : MonoBehaviour {
 			
 			mscript_animControl.Eat();																// Animator Trigger Eat function, As the number of fish eaten increase Speed that the shark is gaing 
 
-			GameObject blood = Instantiate(prefab_blood, gmObj.transform.position, 
-			                               Quaternion.identity) as GameObject;
+			Instantiate(prefab_blood, gmObj.transform.position, Quaternion.identity);
 			
 			if (!mb_killCamOn)																		//Kill Cam Check Bool to Assign a kill Cam depending on size of the fish
 			{				
@@ -153,8 +152,7 @@ public class SharkHandler : MonoBehaviour {
 			{
 
 				mscript_animControl.Eat();															// Animator Trigger Eat function, As the number of fish eaten increase Speed that the shark is gaing 
-				GameObject blood = Instantiate(prefab_blood, gmObj.transform.position, 				// Instantiate the Blood Prefab at the position of the fish When the fish is eaten
-				                               Quaternion.identity) as GameObject;
+				Instantiate(prefab_blood, gmObj.transform.position, Quaternion.identity);			// Instantiate the Blood Prefab at the position of the fish When the fish is eaten
 				
 				
 				if (!mb_killCamOn)																	//Kill Cam Check Bool to Assign a kill Cam depending on size of the fish
@@ -201,8 +199,7 @@ public class SharkHandler : MonoBehaviour {
 			{
 				mscript_animControl.Eat();														// Animator Trigger Eat function, As the number of fish eaten increase Speed that the shark is gaing 
 
-				GameObject blood = Instantiate(prefab_blood, gmObj.transform.position, 			// Instantiate the Blood Prefab at the position of the fish When the fish is eaten
-				                               Quaternion.identity) as GameObject;
+				Instantiate(prefab_blood, gmObj.transform.position, Quaternion.identity);		// Instantiate the Blood Prefab at the position of the fish When the fish is eaten
 				
 
 				

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// Unlocks are kept on the device as a string of '0'/'1' flags, one character per shark.
 /// </summary>
 public class SharkSelectionHandler : MonoBehaviour {
-	[HeaderAttribute("Sharks:")]
+	[Header("Sharks:")]
 	public GameObject[] _Sharks;
 
 	/// <summary>
@@ -32,7 +32,7 @@ public class SharkSelectionHandler : MonoBehaviour {
 	public GameObject _LockImg;
 	public Text _SharkNames;
 
-	[HeaderAttribute("Shark Details :")]
+	[Header("Shark Details :")]
 	public GameObject _Description;
 	public GameObject _Size;
 	public GameObject _Speed;
