@@ -273,7 +273,7 @@ public class MyAdsManager : MonoBehaviour {
 	//videoSucces
 	public void VideoSucces_WatchandEarn()
 	{
-		Add_Coins (500);
+		Add_Coins (StaticVariables._iShop1Coin);
 		ShowToastMsg ("Congratulations you got 500 Coins..");
 	}
 	public void VideoSucces_UpgradeUnlock()
